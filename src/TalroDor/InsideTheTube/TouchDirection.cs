@@ -1,0 +1,3 @@
+namespace TalroDor.InsideTheTube {
+	public enum TouchDirection { none, left, right }
+}
