@@ -28,8 +28,8 @@ namespace UnityEngine {
 		public static event Action tick;
 
 		// Awake then Start of new components, Update, tick (tweens), then coroutines
-		public static void Frame(float dt = 1 / 60f) {
-			Time.unscaledDeltaTime = dt;
+		public static void Frame() {
+			Time.unscaledDeltaTime = 1 / 60f;
 			var n = fresh.ToArray();
 			fresh.Clear();
 			foreach (var c in n) Call(c, "Awake");
