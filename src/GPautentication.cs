@@ -70,7 +70,7 @@ public class GPautentication : MonoBehaviour {
 	{
 		StartCoroutine (StartActivityIndicator());
 
-		if (!PlayerPrefs.HasKey("GPGS_OK"))
+		if (!PlayerPrefs.HasKey("GPGS_OK") || !Social.localUser.authenticated)
 		{
 			if (mWaitingForAuth)
 				return;

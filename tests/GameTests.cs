@@ -54,6 +54,10 @@ public class GameTests {
 		s.Run("scores");
 		Assert.True(PlayerPrefs.HasKey("GPGS_OK"));
 		Assert.Equal(7, Board());
+		// Stored key, signed out: signs in again
+		Social.localUser = new();
+		s.Run("scores");
+		Assert.True(Social.localUser.authenticated);
 	}
 
 	[Fact]
